@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class EndingManager : MonoBehaviour
+{
+    public UIAtlas[] charaAtlas;
+    public UISprite[] sprites;
+
+    private void Start()
+    {
+        // This reads the same key as the customization screen and must index charaAtlas.
+        int num = PlayerPrefs.GetInt("charaNow", 0);
+        foreach (UISprite spr in sprites)
+        {
+            spr.atlas = charaAtlas [num];
+        }
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class EndingUILabel : MonoBehaviour
+{
+    public string[] jpText;
+    public string[] enText;
+    public string saveFlag = "charaNow";
+    private CalneniaLocalizeRoot root;
+    private UILabel myLabel;
+
+    /// <summary>
+    /// This needs an object named "CalneniaLocalizeRoot" in the scene and a UILabel on this object.
+    /// </summary>
+    private void Start()
+    {
+        int num = PlayerPrefs.GetInt(this.saveFlag, 0);
+        this.root = GameObject.Find("CalneniaLocalizeRoot").GetComponent<CalneniaLocalizeRoot>();
+        // True selects English. Both text arrays need an entry for every stored index.
+        bool flag = this.root.GetLocalize();
+        this.myLabel = base.gameObject.GetComponent<UILabel>();
+        if (flag)
+        {
+            this.myLabel.text = this.enText[num];
+        }
+        else
+        {
+            this.myLabel.text = this.jpText[num];
+        }
+    }
+
+    private void Update()
+    {
+    }
+}

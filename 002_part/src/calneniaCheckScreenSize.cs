@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class calneniaCheckScreenSize : MonoBehaviour {
+
+	/// <summary>
+	/// Prints the screen size once at start.
+	/// </summary>
+	public GUIText widthText;
+	public GUIText heightText;
+	
+	// Use this for initialization
+	void Start () {
+		widthText.text = Screen.width.ToString ();
+		heightText.text = Screen.height.ToString ();
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class calneniaScreenCapture : MonoBehaviour {
+	
+	public int captureSize;
+	
+	// Use this for initialization
+	void Start () {
+		DontDestroyOnLoad(gameObject);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetKeyUp(KeyCode.C)){
+			// The file name comes from the frame time; the second argument scales the resolution.
+			Application.CaptureScreenshot(Time.deltaTime.ToString() +  ".png", captureSize);
+		}
+	}
+}
