@@ -26,5 +26,10 @@ public class CalneniaLocalPush : MonoBehaviour
     void Update() {}
 
     void OnApplicationQuit() {
+        // Reminds the player waitTime seconds after quitting, in the language picked at Start.
+        LocalNotification notification = new LocalNotification();
+        notification.fireDate = System.DateTime.Now.AddSeconds(waitTime);
+        notification.alertBody = message;
+        NotificationServices.ScheduleLocalNotification(notification);
     }
 }
