@@ -207,7 +207,8 @@ namespace UnityEngine
 			foreach (Transform t in original.transform.children)
 			{
 				Transform child = Copy(t.gameObject, map).transform;
-				child.parent = g.transform;
+				child.mParent = g.transform;
+				g.transform.children.Add(child);
 			}
 			return g;
 		}

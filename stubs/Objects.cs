@@ -141,7 +141,7 @@ namespace UnityEngine
 	public sealed class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
-		private Transform mParent;
+		internal Transform mParent;
 
 		public Vector3 localPosition { get; set; }
 
@@ -164,6 +164,8 @@ namespace UnityEngine
 				Host.Sync(gameObject);
 			}
 		}
+
+		public Transform root { get { return mParent == null ? this : mParent.root; } }
 
 		public int childCount { get { return children.Count; } }
 

@@ -83,6 +83,6 @@ public class ZukanManager : MonoBehaviour {
 		uiHome.transform.Translate(-2000f, 0, 0);
 		
 		wipeAnim.Play(wipeOutAnimName);
-		Destroy(gameObject);
+		Destroy(transform.root.gameObject);
 	}
 }
