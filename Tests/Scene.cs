@@ -14,7 +14,7 @@ public abstract class Scene : IDisposable
 	protected Scene()
 	{
 		Host.Clear(dataPath);
-		CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
+		CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
 	}
 
 	public void Dispose()

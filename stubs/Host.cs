@@ -117,6 +117,7 @@ namespace UnityEngine
 			log.Clear();
 			NotificationServices.scheduled.Clear();
 			levelToLoad = null;
+			Application.loadedLevelName = "";
 			Time.time = 0;
 			Input.held = Input.up = false;
 			Application.persistentDataPath = dataPath;
