@@ -50,10 +50,7 @@ public class HomeScreen
 	// Holds the mouse on the slot for a frame, then lets go.
 	public void Touch(GemGetControl gem)
 	{
-		Vector3 p = gem.transform.position;
-		Host.Press(p.x, p.y);
-		Host.Frame();
-		Host.Release();
+		Host.Tap(gem.transform.position.x, gem.transform.position.y);
 	}
 
 	public static GameObject Child(string name, GameObject parent)

@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -45,7 +44,7 @@ namespace UnityEngine
 				if (b.live && !b.started)
 				{
 					b.started = true;
-					if (Call(b, "Start") is IEnumerator routine) Run(b, routine);
+					if (Call(b, "Start") is IEnumerator routine) StartRoutine(b, routine);
 				}
 			}
 			foreach (MonoBehaviour b in live)
@@ -163,7 +162,7 @@ namespace UnityEngine
 			return m == null ? null : m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}
 
-		internal static void Run(MonoBehaviour owner, IEnumerator body)
+		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)
 		{
 			Routine r = new Routine { owner = owner, body = body };
 			routines.Add(r);

@@ -83,8 +83,6 @@ namespace UnityEngine
 
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 
-		public void SendMessage(string methodName) { Host.Send(this, methodName); }
-
 		public void SendMessage(string methodName, object value) { Host.Send(this, methodName, value); }
 
 		// Finds active objects only.
@@ -114,9 +112,9 @@ namespace UnityEngine
 
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
+		public void SendMessage(string methodName) { Host.Send(gameObject, methodName); }
 
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value) { Host.Send(gameObject, methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -133,9 +131,9 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void StartCoroutine(string methodName) { Host.Run(this, (IEnumerator)Host.Call(this, methodName)); }
+		public void StartCoroutine(string methodName) { Host.StartRoutine(this, (IEnumerator)Host.Call(this, methodName)); }
 
-		public void StartCoroutine(IEnumerator routine) { Host.Run(this, routine); }
+		public void StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); }
 	}
 
 	public sealed class Transform : Component
