@@ -15,7 +15,7 @@ void Print(string what)
 		+ ", totalGold " + PlayerPrefs.GetInt("totalGold") + ", totalHero " + PlayerPrefs.GetInt("totalHero") + " | slots filled " + filled);
 }
 
-Console.WriteLine("save: " + Application.persistentDataPath);
+Console.WriteLine("save: " + Application.persistentDataPath + " (slots filled when saved: " + PlayerPrefs.GetInt("gemFlag", 13) + ")");
 home.root.SetActive(true);
 Host.Run(1);
 Print("start");
