@@ -12,9 +12,8 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool destroyed;
-		private string mName;
 
-		public virtual string name { get { return mName; } set { mName = value; } }
+		public virtual string name { get; set; }
 
 		internal virtual bool dead { get { return destroyed; } }
 
@@ -34,11 +33,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Host.destroying.Add((GameObject)obj); }
 
-		public static void DontDestroyOnLoad(Object obj)
-		{
-			GameObject g = obj as GameObject ?? ((Component)obj).gameObject;
-			g.keep = true;
-		}
+		public static void DontDestroyOnLoad(Object obj) { ((GameObject)obj).keep = true; }
 	}
 
 	public sealed class GameObject : Object
