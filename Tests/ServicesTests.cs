@@ -54,11 +54,12 @@ public class ServicesTests : Scene
 	public void ScreenshotsAreSavedUnderPersistentDataPath()
 	{
 		Screenshot.Capture();
+		Host.Frame();
 		Assert.True(File.Exists(DataFile("screenshot.png")));
 		Add<calneniaScreenCapture>("capture");
 		Host.Frame();
 		Host.ReleaseKey(KeyCode.C);
-		Assert.True(File.Exists(DataFile(Time.deltaTime + ".png")));
+		Assert.Equal(2, Directory.GetFiles(Application.persistentDataPath, "*.png").Length);
 
 		UIButtonScreenShot button = Add<UIButtonScreenShot>("shot");
 		button.SendMessage("OnClick");
@@ -80,9 +81,15 @@ public class ServicesTests : Scene
 		Assert.Equal("SocialConnector.Share nameEn |http://android.example/app|", Host.log.Last());
 		Japanese();
 		share.isCapture = true;
+		// A screenshot left from before is not shared: the share waits for the new capture.
+		Directory.CreateDirectory(Application.persistentDataPath);
+		File.WriteAllText(DataFile("screenshot.png"), "old");
 		share.SendMessage("OnClick");
-		Assert.Equal("SocialConnector.Share nameJp |http://android.example/app|" + DataFile("screenshot.png"), Host.log.Last());
-		Assert.True(File.Exists(DataFile("screenshot.png")));
+		Host.Frame();
+		Host.Frame();
+		long size = new FileInfo(DataFile("screenshot.png")).Length;
+		Assert.Equal("SocialConnector.Share nameJp |http://android.example/app|" + DataFile("screenshot.png") + " (" + size + " bytes)", Host.log.Last());
+		Assert.NotEqual(3, size);
 	}
 
 	[Fact]

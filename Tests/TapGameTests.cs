@@ -58,11 +58,15 @@ public class TapGameTests : Scene
 		Assert.Equal(new[] { 2, 1 }, new[] { PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("coin") });
 		Assert.Equal(new[] { "*2", "j*1000" }, new[] { game.levelNow.text, game.levelPrice.text });
 
+		game.SetClick(1);
 		game.SetSabori(0.5f);
-		Assert.Equal("100", game.GetHealth());
+		Assert.Equal("99.98", game.GetHealth());
 		game.SetSabori(2f);
-		Assert.Equal("100.02", game.GetHealth());
-		Assert.Equal(10002, PlayerPrefs.GetFloat("health"));
+		Assert.Equal(10000, PlayerPrefs.GetFloat("health"));
+		// At full health sabori adds nothing, so the next tap still wears one step per level.
+		game.SetSabori(2f);
+		game.SetClick(1);
+		Assert.Equal(9998, PlayerPrefs.GetFloat("health"));
 	}
 
 	[Fact]
@@ -155,11 +159,17 @@ public class TapGameTests : Scene
 		PlayerPrefs.SetInt("level", 9);
 		stats.SetActive(true);
 		Assert.Equal(new[] { "100%", "0%", "100%" }, new[] { labels[0].text, labels[1].text, labels[5].text });
+		Host.Run(40);
 		Host.Pause(true);
-		Assert.Equal(8101, PlayerPrefs.GetInt("totalTime"));
+		Assert.Equal(8141, PlayerPrefs.GetInt("totalTime"));
+		// After a resume the stats count the session's seconds once.
+		Host.Pause(false);
+		stats.SetActive(false);
+		stats.SetActive(true);
+		Assert.Equal("2:15", labels[4].text);
 		Host.Run(1);
 		Host.Quit();
-		Assert.Equal(8102, PlayerPrefs.GetInt("totalTime"));
+		Assert.Equal(8142, PlayerPrefs.GetInt("totalTime"));
 	}
 
 	[Fact]

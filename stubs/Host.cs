@@ -1,5 +1,5 @@
 // The host's part of the engine stand-in (not an engine API): it runs frames the way the engine
-// does (Start, Update, coroutines, OnGUI, then the end-of-frame destroys and level load), sends the
+// does (Start, Update, coroutines, OnGUI, then the end-of-frame destroys, captures and level load), sends the
 // lifecycle messages by reflection, clones objects, feeds the mouse and keys, and clears everything
 // for a test. The Example and the tests use it; the game's scripts do not.
 using System;
@@ -59,6 +59,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Live()) Call(b, "OnGUI");
 			foreach (GameObject g in destroying.ToList()) Kill(g);
 			destroying.Clear();
+			Application.WriteCaptures();
 			if (levelToLoad != null)
 			{
 				foreach (GameObject g in objects.Where(g => g.transform.parent == null && !g.keep).ToList()) Kill(g);
@@ -115,6 +116,7 @@ namespace UnityEngine
 			routines.Clear();
 			log.Clear();
 			NotificationServices.scheduled.Clear();
+			Application.captures.Clear();
 			levelToLoad = null;
 			Application.loadedLevelName = "";
 			Time.time = 0;

@@ -9,7 +9,9 @@ public static class SocialConnector
 {
 	public static void Share(string text, string url, string imagePath)
 	{
-		Debug.Log("SocialConnector.Share " + text + "|" + url + "|" + imagePath);
+		// A share sheet attaches the image as it is on disk at that moment.
+		string image = File.Exists(imagePath) ? imagePath + " (" + new FileInfo(imagePath).Length + " bytes)" : imagePath;
+		Debug.Log("SocialConnector.Share " + text + "|" + url + "|" + image);
 	}
 }
 

@@ -159,9 +159,13 @@ public class GameManager : MonoBehaviour {
 		Debug.Log("SetSabori" + (num / saboriPenalty));
 		
 		// Health only rises when the value exceeds the penalty, and it is scaled down by that
-		// penalty.
+		// penalty; it never goes above the full 10000.
 		if(num > saboriPenalty){
 			health += num / saboriPenalty;
+			
+			if(health > 10000){
+				health = 10000;
+			}
 		}
 		
 		PlayerPrefs.SetFloat("health", health);

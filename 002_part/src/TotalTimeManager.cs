@@ -27,6 +27,8 @@ public class TotalTimeManager : MonoBehaviour {
 			PlayerPrefs.SetInt("totalTime", totalTime + Mathf.RoundToInt(Time.time));
 		}else {
 			Debug.Log("TotalTimeManager: applicationDidBecomeActive or onResume");
+			// Back to the base, as the stats screen adds this session's seconds to it.
+			PlayerPrefs.SetInt("totalTime", totalTime);
 		}
 		
 	}

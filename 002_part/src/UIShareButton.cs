@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections;
+using System.IO;
 
 public class UIShareButton : MonoBehaviour
 {
@@ -32,13 +34,17 @@ public class UIShareButton : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// With capture on, the screenshot is requested just before sharing and saved under
-	/// persistentDataPath, so the file may not be written yet when it is shared.
+	/// With capture on, the previous screenshot is removed and the share waits until the new one is
+	/// written under persistentDataPath.
 	/// </summary>
-	void Share(){
+	IEnumerator Share(){
 		if(isCapture){
+			File.Delete(imagePath);
 			Application.CaptureScreenshot("screenshot.png");
 			pic = imagePath;
+			while(!File.Exists(imagePath)){
+				yield return null;
+			}
 		}
 		// All languages share the Android URL; only the app name changes.
 		if("Japanese" != Application.systemLanguage.ToString()){
@@ -50,6 +56,6 @@ public class UIShareButton : MonoBehaviour
 	}
 	
 	void OnClick(){
-		Share();
+		StartCoroutine(Share());
 	}
 }

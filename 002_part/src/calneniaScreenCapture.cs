@@ -12,8 +12,9 @@ public class calneniaScreenCapture : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetKeyUp(KeyCode.C)){
-			// The file name comes from the frame time; the second argument scales the resolution.
-			Application.CaptureScreenshot(Time.deltaTime.ToString() +  ".png", captureSize);
+			// The file name comes from the clock, so each capture keeps its own file; the second
+			// argument scales the resolution.
+			Application.CaptureScreenshot(System.DateTime.Now.ToString("yyyyMMddHHmmssfff") +  ".png", captureSize);
 		}
 	}
 }
