@@ -1,7 +1,7 @@
 // The host's part of the engine stand-in (not an engine API): it runs frames the way the engine
-// does (Start, Update, coroutines, OnGUI, then the end-of-frame destroys, captures and level load), sends the
-// lifecycle messages by reflection, clones objects, feeds the mouse and keys, and clears everything
-// for a test. The Example and the tests use it; the game's scripts do not.
+// does (Start, Update, coroutines, OnGUI, then the end-of-frame destroys, captures and level load),
+// sends the lifecycle messages by reflection, clones objects, feeds the mouse and keys, and clears
+// everything for a test. The Example and the tests use it; the game's scripts do not.
 using System;
 using System.Collections;
 using System.Collections.Generic;

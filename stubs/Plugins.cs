@@ -28,8 +28,8 @@ public static class ScreenshotManager
 	// Saves a capture under persistentDataPath/albumName at the end of the frame.
 	public static IEnumerator Save(string fileName, string albumName, bool callback)
 	{
-		yield return null;
 		Application.CaptureScreenshot(Path.Combine(albumName, fileName + ".png"));
+		yield break;
 	}
 }
 
