@@ -1,5 +1,5 @@
-// Jobs 1 to 6: collecting characters, level up, the ending unlock, the collection screen,
-// customization and the ending screen.
+// Collecting characters, level up, the ending unlock, the collection screen, customization and
+// the ending screen.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 11 to 17: language, screenshots, share, review, purchase, Game Center sign-in and local push.
+// Language, screenshots, share, review, purchase, Game Center sign-in and local push.
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,5 +1,5 @@
-// Jobs 7 to 10 and 18 to 21: the tap game, auto tap, stats, opening and scene changes, save flags,
-// the UI animation helpers, music, frame rate and screen size.
+// The tap game, auto tap, stats, opening and scene changes, save flags, the UI animation helpers,
+// music, frame rate and screen size.
 using System.Linq;
 using UnityEngine;
 using Xunit;
