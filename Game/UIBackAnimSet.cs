@@ -5,9 +5,6 @@ public class UIBackAnimSet : MonoBehaviour {
     public GameObject backButtonObj;
     public int animNumber;
 
-    public UIBackAnimSet(){
-    }
-
 	void Start () {
 	
 	}
