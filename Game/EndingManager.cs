@@ -8,10 +8,10 @@ public class EndingManager : MonoBehaviour
     private void Start()
     {
         // This reads the same key as the customization screen and must index charaAtlas.
-        int num = PlayerPrefs.GetInt("charaNow", 0);
+        int charaNow = PlayerPrefs.GetInt("charaNow", 0);
         foreach (UISprite spr in sprites)
         {
-            spr.atlas = charaAtlas [num];
+            spr.atlas = charaAtlas [charaNow];
         }
     }
 

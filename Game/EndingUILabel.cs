@@ -13,18 +13,18 @@ public class EndingUILabel : MonoBehaviour
     /// </summary>
     private void Start()
     {
-        int num = PlayerPrefs.GetInt(this.saveFlag, 0);
+        int index = PlayerPrefs.GetInt(this.saveFlag, 0);
         this.root = GameObject.Find("CalneniaLocalizeRoot").GetComponent<CalneniaLocalizeRoot>();
         // True selects English. Both text arrays need an entry for every stored index.
-        bool flag = this.root.GetLocalize();
+        bool isEnglish = this.root.GetLocalize();
         this.myLabel = base.gameObject.GetComponent<UILabel>();
-        if (flag)
+        if (isEnglish)
         {
-            this.myLabel.text = this.enText[num];
+            this.myLabel.text = this.enText[index];
         }
         else
         {
-            this.myLabel.text = this.jpText[num];
+            this.myLabel.text = this.jpText[index];
         }
     }
 

@@ -196,7 +196,6 @@ public class GemDirector : MonoBehaviour {
 		
 		// Level is stored 0-based and shown 1-based.
 		levelUi.text = (level+1).ToString("00");
-		float completion = (float)(comp + 1) / (float)maxLevel;
 		
 		goldUi.text = exp.ToString();
 		levelUpMadeUi.text = GetNextExp().ToString();
@@ -224,7 +223,6 @@ public class GemDirector : MonoBehaviour {
 	/// </summary>
 	private void SetCharaSet(){
 		
-		charaSet = null;
 		charaSet = new int[100];
 		
 		int setFlag = 0;

@@ -15,7 +15,7 @@ public class UIMultiBackButton : MonoBehaviour {
 
 	void OnClick () {
 		Debug.Log("UIMultiBackButton:OnClick:numberNow=" + numberNow);
-		(animationList[numberNow].animObj.animation).enabled = true;
+		animationList[numberNow].animObj.animation.enabled = true;
 		// The Animation component is enabled first, so a switched-off component still plays.
 		animationList[numberNow].animObj.animation.Play(animationList[numberNow].animName);
 	}
