@@ -17,7 +17,7 @@ public class EndingUILabel : MonoBehaviour
         this.root = GameObject.Find("CalneniaLocalizeRoot").GetComponent<CalneniaLocalizeRoot>();
         // True selects English. Both text arrays need an entry for every stored index.
         bool isEnglish = this.root.GetLocalize();
-        this.myLabel = base.gameObject.GetComponent<UILabel>();
+        this.myLabel = gameObject.GetComponent<UILabel>();
         if (isEnglish)
         {
             this.myLabel.text = this.enText[index];

@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Prints the screen size once at start.
+/// </summary>
 public class calneniaCheckScreenSize : MonoBehaviour {
 
-	/// <summary>
-	/// Prints the screen size once at start.
-	/// </summary>
 	public GUIText widthText;
 	public GUIText heightText;
 	
